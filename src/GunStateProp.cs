@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public enum GunStateProp{
+	shooting,idle,reloading
+	}

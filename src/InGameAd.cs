@@ -1,0 +1,21 @@
+/*
+ * On start, prints a notice on any platform other than Android; on Android it does nothing.
+ */
+using UnityEngine;
+
+public class InGameAd : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+		if(Application.platform == RuntimePlatform.Android)
+		{
+			
+		}
+		else
+		{
+			print("InGame Ad is Calling In PC");
+			
+		}
+	}
+}

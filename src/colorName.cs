@@ -1,0 +1,4 @@
+using UnityEngine;
+
+
+public enum colorName {red, blue, green}
