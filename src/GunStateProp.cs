@@ -1,5 +1,5 @@
 using UnityEngine;
 
 public enum GunStateProp{
-	shooting,idle,reloading
+	shooting,idle,reloading,wining
 	}

@@ -1,0 +1,28 @@
+/*
+ * Stand-in for the phone's native dialog plug-in: the dialog is printed, and the host answers it
+ * through NativeAlertListener.Answer, which raises onFinish with the button or onCancel.
+ */
+using System;
+
+namespace NativeAlert
+{
+	public static class AndroidNativeAlert
+	{
+		public static void ShowAlert(string title, string message, string yes, string no)
+		{
+			UnityEngine.Debug.Log("dialog: " + title + message + " [" + yes + "] [" + no + "]");
+		}
+	}
+}
+
+public static class NativeAlertListener
+{
+	public static event Action<string> onFinish;
+	public static event Action onCancel;
+
+	public static void Answer(string button)
+	{
+		if (button == "cancel") onCancel?.Invoke();
+		else onFinish?.Invoke(button);
+	}
+}
