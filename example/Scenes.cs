@@ -216,7 +216,7 @@ public static class Scenes
 		game._enemys = new List<EnemyScript>();
 		game._GunsPropertie = new Gunproperties[5];
 		for (int i = 0; i < 5; i++)
-			game._GunsPropertie[i] = new Gunproperties { _bulletsCount = 2 + i, _totalBullets = 20, _reloadTIme = 2, _maxScopeVal = 2 + i, _statbility = i, _range = 10 + 2 * i };
+			game._GunsPropertie[i] = new Gunproperties { _bulletsCount = 2 + i, _totalBullets = 20, _reloadTIme = 3, _maxScopeVal = 2 + i, _statbility = i, _range = 10 + 2 * i };
 		game._scope1 = new Texture { name = "scope1" };
 		game._scope2 = new Texture { name = "scope2" };
 		game._spotLights = Obj("SpotLights");
