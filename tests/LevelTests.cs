@@ -19,6 +19,7 @@ public class LevelTests : GameTest
 		Assert.Equal("PlayerPoint3", GameObject.FindGameObjectWithTag("Player").transform.parent.name);
 		Assert.Equal("Level 3: take out the target\nLeave the girl alone\n", Text("Description"));
 		Assert.Equal("3/15", Text("LevelNumber"));
+		Assert.True(Printed("InGame Ad is Calling In PC"));
 		Assert.False(Shown("SHOOT"));
 		Run("click PLAYMISSION");
 		Assert.Equal(1, Time.timeScale);
@@ -168,5 +169,107 @@ public class LevelTests : GameTest
 		Assert.Equal(2, Count("sound: shoot"));
 		Run("wait 1.5", "key F", "wait 0.5", "key F", "wait 3");
 		Assert.Equal(2, Count("sound: reload"));
+	}
+}
+
+public class LevelEndTests : GameTest
+{
+	static GameManager Game { get { return GameManager._manager; } }
+
+	[Fact]
+	public void WinShowsCountedScoresSavesProgressAndAsksForAnAd()
+	{
+		Host.Start("Menu");
+		Run("wait 0.1", "click PLAY", "click SATRT MISSION 1", "click GUNSELECTION_PLAY", "wait 3.5", "click PLAYMISSION");
+		Shoot(AtBody);
+		Run("wait 3.2");
+		Assert.True(Shown("LevelComplete") && !Shown("SHOOT"));
+		Assert.True(Printed("sound: levelComplete"));
+		Assert.True(GameObject.Find("HOME").transform.position.x < 0);
+		Run("wait 1.5");
+		Assert.Equal(0, GameObject.Find("HOME").transform.position.x);
+		Assert.True(Printed("ads: show ad for LEVEL_FAIL") && Printed("AdLevelWin is Calling In PC"));
+		Assert.DoesNotContain(Engine.printed, l => l.Contains("SHOWRATING"));
+		int reward = int.Parse(Text("MissionReward"));
+		Assert.True(reward > 0 && reward < 5000);
+		Run("wait 3");
+		Assert.Equal("5000", Text("TotalScore"));
+		Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevels"));
+		Assert.Equal(5000, PlayerPrefs.GetInt("ScoreVal"));
+
+		Restart();
+		Host.Start("Menu");
+		Run("wait 0.1", "click PLAY", "click NEXT");
+		Assert.Equal("2/15", Text("LevelText"));
+		Assert.Equal(5000, StaticVariables._scoreVal);
+	}
+
+	[Fact]
+	public void WinningLevelFiveAsksForARating()
+	{
+		Play(5);
+		Shoot(AtBody);
+		Run("wait 5");
+		Assert.True(Printed("java: com.example.passmsg.MainActivity.SHOWRATING()"));
+	}
+
+	[Fact]
+	public void WinningTheLastLevelOfMissionTwoSavesItsUnlockAndHidesNextMission()
+	{
+		StaticVariables._unlockedLevels1 = 15;
+		Play(15, 2);
+		Shoot(AtBody);
+		Run("wait 4");
+		Assert.Equal(16, PlayerPrefs.GetInt("UnlockedLevels1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("UnlockedLevels"));
+		Assert.False(GameObject.Find("NEXT MISSION").guiTexture.enabled);
+	}
+
+	[Fact]
+	public void PauseStopsTimeAndHidesControlsUntilPausedAgain()
+	{
+		Play(1);
+		Run("click PAUSE");
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(Shown("LevelPause") && !Shown("SHOOT"));
+		Run("click PAUSE");
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Shown("SHOOT") && !Shown("LevelPause"));
+	}
+
+	[Fact]
+	public void NextMissionRetryAndHomeAfterALevel()
+	{
+		Play(1);
+		Shoot(AtBody);
+		Run("wait 5", "click NEXT MISSION", "wait 3.5");
+		Assert.Equal("Theme1Level1", Application.loadedLevelName);
+		Assert.Equal("2/15", Text("LevelNumber"));
+		Run("click PLAYMISSION", "wait 6", "click RETRY MISSION", "wait 3.5");
+		Assert.Equal("2/15", Text("LevelNumber"));
+		Run("click PLAYMISSION", "click PAUSE", "click RETRY", "wait 3.5");
+		Assert.True(Shown("PLAYMISSION"));
+		Run("click PLAYMISSION", "click PAUSE", "click HOME", "wait 3.5");
+		Assert.Equal("Menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void LorryInLevelTenCrushesTheEnemyInItsWay()
+	{
+		Play(10);
+		Assert.True(Shown("Guard"));
+		Run("wait 1.5");
+		Assert.False(Shown("Guard"));
+		Assert.True(GameObject.Find("Lorry").transform.position.x > -5);
+	}
+
+	[Fact]
+	public void KeyDTurnsEnemiesIntoRagdolls()
+	{
+		Play(1);
+		Run("wait 0.1", "key D");
+		Transform character = GameObject.Find("Target").transform.GetChild(0);
+		Assert.False(character.GetComponent<Animator>().enabled);
+		Assert.All(character.GetComponentsInChildren<Rigidbody>(), body => Assert.False(body.isKinematic));
 	}
 }
