@@ -98,10 +98,17 @@ public static class Host
 		Engine.Step(frame);
 	}
 
-	// The level's name, then each text and texture on screen.
+	// The level's name, the main camera, then each text, texture and model on screen.
 	static void ShowScreen()
 	{
 		Engine.Print("screen: " + Application.loadedLevelName);
+		Camera eye = Camera.main;
+		if (eye != null)
+		{
+			Color c = eye.backgroundColor;
+			Engine.Print("  camera turned " + eye.transform.eulerAngles + ", field of view " + eye.fieldOfView.ToString("0.0")
+				+ ", background " + new Vector3(c.r, c.g, c.b));
+		}
 		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy))
 		{
 			GUIText text = o.GetComponent<GUIText>();
@@ -110,6 +117,9 @@ public static class Host
 			GUITexture texture = o.GetComponent<GUITexture>();
 			if (texture != null && texture.enabled)
 				Engine.Print("  [" + o.name + "]" + (texture.texture == null || texture.texture.name == o.name ? "" : " " + texture.texture.name));
+			Renderer model = o.GetComponent<Renderer>();
+			if (model != null && model.enabled)
+				Engine.Print("  " + o.name + " at " + o.transform.position + " facing " + o.transform.eulerAngles.y.ToString("0"));
 		}
 	}
 }

@@ -1,7 +1,8 @@
 /*
  * The game's scenes as a scene file would hold them, with placeholder content and no art: named
- * objects carrying the game's components and the field values its scripts expect. Buttons and
- * other textures take the next free place of an 8 x 8 grid on the 1024 x 768 screen.
+ * objects carrying the game's components and the field values its scripts expect; a model is an
+ * object with a Renderer. Buttons and other textures take the next free place of an 8 x 8 grid
+ * on the 1024 x 768 screen.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -86,11 +87,14 @@ public static class Scenes
 		menu._mainMenu = Obj("MainMenu");
 		foreach (string label in new[] { "PLAY", "SETTINGS", "STORE", "FB", "FBMSG", "TWITTER", "WATSAPP", "P CODE" })
 			Button(label, menu._mainMenu);
-		Tex("moregames", menu._mainMenu).gameObject.AddComponent<moregames>().mg = GameObject.Find("moregames").guiTexture;
+		GUITexture moreGames = Tex("moregames", menu._mainMenu);
+		moreGames.gameObject.AddComponent<moregames>().mg = moreGames;
 		GUITexture nodzTexture = Tex("nodz", menu._mainMenu);
 		nodzTexture.enabled = false;
 		nodzTexture.gameObject.AddComponent<nodz>();
-		Obj("BulletRotate", menu._mainMenu, 0, 0, 5).AddComponent<BulletRotate>().stopAfterSomeTIme = true;
+		GameObject spinner = Obj("BulletRotate", menu._mainMenu, 0, 0, 5);
+		spinner.AddComponent<Renderer>();
+		spinner.AddComponent<BulletRotate>().stopAfterSomeTIme = true;
 
 		menu._settings = Obj("Settings", null, 0, 0, 0, false);
 		GUITexture sound = Button("SOUND", menu._settings).guiTexture;
@@ -132,6 +136,7 @@ public static class Scenes
 		{
 			Button("GUN" + i, menu._gunSelection);
 			menu._guns[i] = Obj("Gun" + i, menu._gunSelection, 0, 0, 5);
+			menu._guns[i].AddComponent<Renderer>();
 			menu._guns[i].AddComponent<GunRotate>();
 		}
 		foreach (string label in new[] { "GUNBUYBUTTON", "THEME_HOME", "GUNSELECTION_PLAY" })
@@ -145,10 +150,12 @@ public static class Scenes
 		music.AddComponent<AudioSource>().clip = new AudioClip { name = "music" };
 		music.AddComponent<DontDestroy>();
 
-		GameObject ads = Obj("Ads");
-		ads.AddComponent<NativeAlertExample>();
-		ads.AddComponent<MenuAd>();
-		ads.AddComponent<hidegp>();
+		GameObject scripts = Obj("Scripts");
+		scripts.AddComponent<NativeAlertExample>();
+		scripts.AddComponent<MenuAd>();
+		scripts.AddComponent<hidegp>();
+		scripts.AddComponent<ClickEventManager>();
+		scripts.AddComponent<BribeviaDebug>();
 
 		// The menu ad popup, in the top right corner of the camera's view.
 		GameObject popup = Obj("MenuAdPopup");
@@ -161,6 +168,8 @@ public static class Scenes
 	{
 		cell = 0;
 		GameObject smoke = Obj("Smoke"), blood = Obj("Blood"), bullet = Obj("Bullet");
+		smoke.AddComponent<Renderer>();
+		blood.AddComponent<Renderer>();
 		bullet.tag = "Bullet";
 		bullet.AddComponent<Renderer>();
 		bullet.AddComponent<TrailRenderer>();
@@ -200,6 +209,7 @@ public static class Scenes
 		for (int i = 0; i < 5; i++)
 		{
 			aim._guns[i] = Obj("Gun" + i, aim._gun);
+			aim._guns[i].AddComponent<Renderer>();
 			Obj("End", aim._guns[i], 0, 0, 0.5f);
 		}
 		aim._gunEndPos = aim._guns[0].transform.GetChild(0);
@@ -294,6 +304,7 @@ public static class Scenes
 		GameObject girlBody = Box(Obj("GirlBody", girl, 0, 0.9f, 0), 0.6f, 1.6f, 0.4f);
 		girlBody.tag = "Girl";
 		girlBody.AddComponent<Animator>();
+		girlBody.AddComponent<Renderer>();
 
 		if (number % 2 == 0)
 		{
@@ -305,6 +316,7 @@ public static class Scenes
 		{
 			Enemy("Guard", level, -10, 25, blood);
 			GameObject lorry = Obj("Lorry", level, -20, 1.6f, 25);
+			lorry.AddComponent<Renderer>();
 			lorry.transform.rotation = Quaternion.Euler(0, 90, 0);
 			Box(Obj("LorryTrigger", lorry, 0, 0, 2), 3, 3, 1, true).AddComponent<LowrryTrigger>()._lowrry = lorry;
 		}
@@ -322,6 +334,7 @@ public static class Scenes
 		{
 			GameObject o = part == "head" ? Box(Obj(part, character, 0, 1.75f, 0), 0.5f, 0.5f, 0.4f) : Box(Obj(part, character, 0, 0.85f, 0), 0.6f, 1.3f, 0.4f);
 			o.tag = "Enemy";
+			o.AddComponent<Renderer>();
 			o.AddComponent<Rigidbody>();
 			o.AddComponent<EnemyChild>();
 		}
