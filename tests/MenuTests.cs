@@ -54,6 +54,10 @@ public class MenuTests : GameTest
 		Run("click NEXT1", "click PRE1", "click PRE1");
 		Assert.Equal("1/15", Text("LevelText1"));
 		Assert.Equal(2, Engine.printed.FindAll(l => l.StartsWith("dialog")).Count);
+		StaticVariables._unlockedLevels1 = 16;
+		for (int i = 0; i < 15; i++) Run("click NEXT1");
+		Assert.Equal("15/15", Text("LevelText1"));
+		Assert.Equal(2, Engine.printed.FindAll(l => l.StartsWith("dialog")).Count);
 	}
 
 	[Fact]

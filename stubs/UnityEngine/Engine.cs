@@ -88,7 +88,8 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			// Only what is enabled as the frame begins runs in it.
+			var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.live).ToList();
 			foreach (MonoBehaviour b in behaviours)
 				if (b.live && !b.started) { b.started = true; b.Call("Start"); }
 			foreach (MonoBehaviour b in behaviours)
