@@ -49,6 +49,7 @@ namespace UnityEngine
 		public static void Clear()
 		{
 			foreach (GameObject o in objects.ToList()) End(o);
+			destroyQueue.Clear();
 			invokes.Clear();
 			routines.Clear();
 			printed.Clear();
