@@ -87,7 +87,8 @@ public static class Scenes
 		menu._mainMenu = Obj("MainMenu");
 		foreach (string label in new[] { "PLAY", "SETTINGS", "STORE", "FB", "FBMSG", "TWITTER", "WATSAPP", "P CODE" })
 			Button(label, menu._mainMenu);
-		GUITexture moreGames = Tex("moregames", menu._mainMenu);
+		// The more-games button: its label logs, and moregames opens the market page.
+		GUITexture moreGames = Button("MG", menu._mainMenu).guiTexture;
 		moreGames.gameObject.AddComponent<moregames>().mg = moreGames;
 		GUITexture nodzTexture = Tex("nodz", menu._mainMenu);
 		nodzTexture.enabled = false;

@@ -222,7 +222,10 @@ public class LevelEndTests : GameTest
 		Run("wait 4");
 		Assert.Equal(16, PlayerPrefs.GetInt("UnlockedLevels1"));
 		Assert.Equal(0, PlayerPrefs.GetInt("UnlockedLevels"));
-		Assert.False(GameObject.Find("NEXT MISSION").guiTexture.enabled);
+		GUITexture next = GameObject.Find("NEXT MISSION").guiTexture;
+		Assert.False(next.enabled);
+		Run("tap " + (next.GetScreenRect().x + 5) + " " + (next.GetScreenRect().y + 5), "wait 0.1");
+		Assert.Equal("Theme2Level1", Application.loadedLevelName);
 	}
 
 	[Fact]

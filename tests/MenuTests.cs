@@ -148,7 +148,7 @@ public class MenuTests : GameTest
 		Run("tap 930 703");
 		Assert.True(Printed("ads: menu ad closed"));
 		Assert.False(Shown("MenuAdPopup"));
-		Run("click moregames");
-		Assert.True(Printed("open url: market://search?q=pub:Example Studio"));
+		Run("click MG");
+		Assert.True(Printed("open url: market://search?q=pub:Example Studio") && Printed("k"));
 	}
 }
