@@ -30,7 +30,6 @@ namespace UnityEngine
 		internal static List<Invocation> invokes = new List<Invocation>(), routines = new List<Invocation>();
 		internal static bool loading;
 		internal static string levelToLoad;
-		internal static object result;
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		public static void Print(object line)
@@ -68,9 +67,8 @@ namespace UnityEngine
 				foreach (GameObject o in Tree(child.gameObject)) yield return o;
 		}
 
-		internal static void Refresh(GameObject root, Behaviour only = null)
+		internal static void Refresh(GameObject root)
 		{
-			if (only != null) { (only as MonoBehaviour)?.Refresh(false); return; }
 			foreach (GameObject o in Tree(root))
 				foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList()) b.Refresh(false);
 		}
@@ -82,6 +80,11 @@ namespace UnityEngine
 			foreach (Component c in o.components) c.destroyed = true;
 			o.destroyed = true;
 			objects.Remove(o);
+		}
+
+		static void EndTree(GameObject root)
+		{
+			foreach (GameObject o in Tree(root)) End(o);
 		}
 
 		// One frame of the given real seconds.
@@ -114,7 +117,7 @@ namespace UnityEngine
 			foreach (GameObject o in destroyQueue.ToList())
 			{
 				if (o.transform.parent != null) o.transform.SetParent(null);
-				foreach (GameObject d in Tree(o)) End(d);
+				EndTree(o);
 			}
 			destroyQueue.Clear();
 			Input.Feed(null);
@@ -137,21 +140,16 @@ namespace UnityEngine
 		{
 			string name = levelToLoad;
 			levelToLoad = null;
-			foreach (GameObject o in objects.ToList())
-			{
-				GameObject root = o;
-				while (root.transform.parent != null) root = root.transform.parent.gameObject;
-				if (!root.kept) End(o);
-			}
+			foreach (GameObject root in objects.Where(o => o.transform.parent == null && !o.kept).ToList()) EndTree(root);
 			Application.loadedLevelName = name;
 			Print("level: " + name);
 			loading = true;
 			try { scenes[name](); }
 			finally { loading = false; }
-			foreach (GameObject o in objects.ToList()) Refresh(o);
+			foreach (GameObject root in objects.Where(o => o.transform.parent == null).ToList()) Refresh(root);
 		}
 
-		static List<Collider> LiveColliders()
+		internal static List<Collider> LiveColliders()
 		{
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList();
 		}
@@ -174,36 +172,6 @@ namespace UnityEngine
 					foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour>().ToList()) m.Call("OnTriggerEnter", a);
 				}
 			}
-		}
-
-		internal static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
-		{
-			hit = new RaycastHit();
-			Vector3 d = direction.normalized;
-			float nearest = maxDistance;
-			foreach (Collider c in LiveColliders())
-			{
-				c.Bounds(out Vector3 min, out Vector3 max);
-				float enter = 0, exit = float.PositiveInfinity;
-				bool inside = true;
-				for (int axis = 0; axis < 3; axis++)
-				{
-					float o = axis == 0 ? origin.x : axis == 1 ? origin.y : origin.z;
-					float v = axis == 0 ? d.x : axis == 1 ? d.y : d.z;
-					float lo = axis == 0 ? min.x : axis == 1 ? min.y : min.z;
-					float hi = axis == 0 ? max.x : axis == 1 ? max.y : max.z;
-					inside &= o >= lo && o <= hi;
-					if (Math.Abs(v) < 1e-8f) { if (o < lo || o > hi) exit = -1; continue; }
-					float t1 = (lo - o) / v, t2 = (hi - o) / v;
-					enter = Math.Max(enter, Math.Min(t1, t2));
-					exit = Math.Min(exit, Math.Max(t1, t2));
-				}
-				if (inside || enter > exit || enter > nearest) continue;
-				nearest = enter;
-				hit.point = origin + d * enter;
-				hit.collider = c;
-			}
-			return hit.collider != null;
 		}
 	}
 
@@ -307,10 +275,36 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray.origin, ray.direction, out hit); }
+
+		// The nearest enabled collider on an active object that the ray meets; one that holds the
+		// origin is not met.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = Mathf.Infinity)
 		{
-			return Engine.Raycast(origin, direction, out hit, maxDistance);
+			hit = new RaycastHit();
+			Vector3 d = direction.normalized;
+			float nearest = maxDistance;
+			foreach (Collider c in Engine.LiveColliders())
+			{
+				c.Bounds(out Vector3 min, out Vector3 max);
+				float[] os = { origin.x, origin.y, origin.z }, vs = { d.x, d.y, d.z }, los = { min.x, min.y, min.z }, his = { max.x, max.y, max.z };
+				float enter = 0, exit = float.PositiveInfinity;
+				bool inside = true;
+				for (int axis = 0; axis < 3; axis++)
+				{
+					float o = os[axis], v = vs[axis], lo = los[axis], hi = his[axis];
+					inside &= o >= lo && o <= hi;
+					if (Math.Abs(v) < 1e-8f) { if (o < lo || o > hi) exit = -1; continue; }
+					float t1 = (lo - o) / v, t2 = (hi - o) / v;
+					enter = Math.Max(enter, Math.Min(t1, t2));
+					exit = Math.Min(exit, Math.Max(t1, t2));
+				}
+				if (inside || enter > exit || enter > nearest) continue;
+				nearest = enter;
+				hit.point = origin + d * enter;
+				hit.collider = c;
+			}
+			return hit.collider != null;
 		}
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Engine.Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity); }
 	}
 }

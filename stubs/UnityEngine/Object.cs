@@ -106,7 +106,7 @@ namespace UnityEngine
 		{
 			T c = new T { gameObject = this };
 			components.Add(c);
-			Engine.Refresh(this);
+			(c as MonoBehaviour)?.Refresh(false);
 			return c;
 		}
 
@@ -159,7 +159,7 @@ namespace UnityEngine
 		public bool enabled
 		{
 			get { return _enabled; }
-			set { _enabled = value; Engine.Refresh(gameObject, this); }
+			set { _enabled = value; (this as MonoBehaviour)?.Refresh(false); }
 		}
 	}
 
@@ -187,12 +187,15 @@ namespace UnityEngine
 		}
 
 		// Runs the named method of this behaviour, private ones too; false when it has none.
-		internal bool Call(string method, params object[] args)
+		internal bool Call(string method, params object[] args) { return Call(method, args, out object result); }
+
+		internal bool Call(string method, object[] args, out object result)
 		{
+			result = null;
 			MethodInfo m = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
 			if (m == null) return false;
-			try { Engine.result = m.Invoke(this, args); }
+			try { result = m.Invoke(this, args); }
 			catch (TargetInvocationException e) { Engine.Print("exception: " + e.InnerException); }
 			return true;
 		}
@@ -202,9 +205,8 @@ namespace UnityEngine
 
 		public void StartCoroutine(string method, object value)
 		{
-			Engine.result = null;
-			Call(method, value);
-			var routine = new Engine.Invocation { target = this, routine = (IEnumerator)Engine.result, due = Time.time };
+			Call(method, new[] { value }, out object result);
+			var routine = new Engine.Invocation { target = this, routine = result as IEnumerator, due = Time.time };
 			if (routine.routine != null && Engine.Resume(routine)) Engine.routines.Add(routine);
 		}
 
