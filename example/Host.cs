@@ -98,16 +98,15 @@ public static class Host
 		Engine.Step(frame);
 	}
 
-	// The level's name, the main camera, then each text, texture and model on screen.
+	// The level's name, each active camera, then each text, texture and model on screen.
 	static void ShowScreen()
 	{
 		Engine.Print("screen: " + Application.loadedLevelName);
-		Camera eye = Camera.main;
-		if (eye != null)
+		foreach (Camera eye in Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).Where(c => c != null && c.enabled))
 		{
 			Color c = eye.backgroundColor;
-			Engine.Print("  camera turned " + eye.transform.eulerAngles + ", field of view " + eye.fieldOfView.ToString("0.0")
-				+ ", background " + new Vector3(c.r, c.g, c.b));
+			Engine.Print("  camera " + eye.name + " at " + eye.transform.position + " turned " + eye.transform.eulerAngles
+				+ ", field of view " + eye.fieldOfView.ToString("0.0") + ", background " + new Vector3(c.r, c.g, c.b));
 		}
 		foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy))
 		{

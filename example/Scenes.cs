@@ -196,7 +196,8 @@ public static class Scenes
 
 		GameObject player = Obj("Player");
 		player.tag = "Player";
-		GameObject eye = Obj("Main Camera", player, 0, 1.9f, 0);
+		// The eye height stands on Eye, so the camera's local origin is the eye.
+		GameObject eye = Obj("Main Camera", Obj("Eye", player, 0, 1.9f, 0));
 		eye.tag = "MainCamera";
 		CameraRotationController aim = eye.AddComponent<CameraRotationController>();
 		aim._targetCamera = eye.AddComponent<Camera>();
@@ -313,7 +314,8 @@ public static class Scenes
 			target._endPoint = Obj("EndPoint", level, 30, 1, 40).transform;
 			Box(Obj("FailTrigger", level, 20, 3.1f, 40), 1, 6, 6, true).AddComponent<LevelFailTrigger>();
 		}
-		if (number == 10)
+		// LowrryTrigger starts the lorry on mission 1's level number only.
+		if (number == 10 && Application.loadedLevelName == "Theme1Level1")
 		{
 			Enemy("Guard", level, -10, 25, blood);
 			GameObject lorry = Obj("Lorry", level, -20, 1.6f, 25);

@@ -48,6 +48,7 @@ public class MenuManager : MonoBehaviour {
 
 	void ShowPanel(GameObject _panel)
 	{
+		_settings.SetActive(false);
 		_mainMenu.SetActive(_panel == _mainMenu);
 		_store.SetActive(_panel == _store);
 		_missions.SetActive(_panel == _missions);

@@ -1,6 +1,7 @@
 /*
  * Stand-in for the phone's native dialog plug-in: the dialog is printed, and the host answers it
- * through NativeAlertListener.Answer, which raises onFinish with the button or onCancel.
+ * through NativeAlertListener.Answer, which raises onFinish with the button or onCancel. A dialog
+ * takes one answer.
  */
 using System;
 
@@ -11,6 +12,7 @@ namespace NativeAlert
 		public static void ShowAlert(string title, string message, string yes, string no)
 		{
 			UnityEngine.Debug.Log("dialog: " + title + message + " [" + yes + "] [" + no + "]");
+			NativeAlertListener.open = true;
 		}
 	}
 }
@@ -20,8 +22,16 @@ public static class NativeAlertListener
 	public static event Action<string> onFinish;
 	public static event Action onCancel;
 
+	internal static bool open;
+
 	public static void Answer(string button)
 	{
+		if (!open)
+		{
+			UnityEngine.Debug.Log("no dialog is open");
+			return;
+		}
+		open = false;
 		if (button == "cancel") onCancel?.Invoke();
 		else onFinish?.Invoke(button);
 	}

@@ -36,7 +36,9 @@ public class LevelTests : GameTest
 		Assert.Equal("5.93 X", Text("ScopeVal"));
 		Assert.True(GameObject.Find("SCOPE").guiTexture.enabled);
 		Assert.True(Camera.main.fieldOfView < 10);
+		Assert.Equal(new Vector3(0, 1.9f, 0.5f), Camera.main.transform.position);
 		Run("drag 921 231 921 100", "wait 3");
+		Assert.Equal(new Vector3(0, 1.9f, 0), Camera.main.transform.position);
 		Assert.False(Game.zoomMode);
 		Assert.False(GameObject.Find("SCOPE").guiTexture.enabled);
 		Assert.Equal(60, Camera.main.fieldOfView);

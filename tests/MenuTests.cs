@@ -26,7 +26,9 @@ public class MenuTests : GameTest
 		Assert.False(Shown("MainMenu"));
 		Run("click THEME_HOME", "click SETTINGS");
 		Assert.True(Shown("Settings") && Shown("MainMenu"));
-		Run("click SETTINGS_HOME", "click STORE");
+		Run("click SETTINGS_HOME");
+		Assert.False(Shown("Settings"));
+		Run("click SETTINGS", "click STORE");
 		Assert.False(Shown("Settings"));
 		Assert.True(Shown("StorePage1"));
 		Run("click STORE_NEXT", "click STORE_NEXT");
@@ -81,6 +83,8 @@ public class MenuTests : GameTest
 		Assert.False(Shown("Gun0"));
 		Run("wait 1");
 		Vector3 before = GameObject.Find("Gun3").transform.forward;
+		Run("tap 500 650");
+		Assert.True(Vector3.Distance(before, GameObject.Find("Gun3").transform.forward) < 0.05f);
 		Run("drag 500 650 700 650", "wait 0.5");
 		Assert.True(Vector3.Distance(before, GameObject.Find("Gun3").transform.forward) > 0.35f);
 		Run("click GUNBUYBUTTON");
@@ -118,9 +122,10 @@ public class MenuTests : GameTest
 			Assert.Equal(1, Count("store: " + DaldaLorInApps.Instance.allSkus[i] + " was not bought"));
 		Run("click STORE_HOME", "click PLAY", "click unlckalllvls");
 		Assert.Equal(1, Count("store: alllevels was not bought"));
-		Run("click NEXT", "answer No", "answer cancel");
+		Run("click NEXT", "answer No", "answer Yes");
 		Assert.Equal(1, Count("store: alllevels was not bought"));
-		Run("answer Yes");
+		Assert.True(Printed("no dialog is open"));
+		Run("click NEXT", "answer Yes");
 		Assert.Equal(2, Count("store: alllevels was not bought"));
 		Run("click SATRT MISSION 1", "wait 1.2");
 		Assert.Equal(0.04f, GameObject.Find("unlckallguns").transform.position.x, 3);
@@ -143,9 +148,9 @@ public class MenuTests : GameTest
 		Host.Start("Menu");
 		Run("wait 0.1");
 		Assert.True(Printed("Menu Ad is Calling In PC") && Printed("ads: hide the G+ button"));
-		Run("tap 844 650");
+		Run("tap 845 650");
 		Assert.True(Printed("ads: open the market page"));
-		Run("tap 930 703");
+		Run("tap 931 703");
 		Assert.True(Printed("ads: menu ad closed"));
 		Assert.False(Shown("MenuAdPopup"));
 		Run("click MG");

@@ -206,6 +206,8 @@ namespace UnityEngine
 			mousePosition = touches[0].position;
 			down = touches[0].phase == TouchPhase.Began;
 			up = touches[0].phase == TouchPhase.Ended;
+			// A new touch is no movement.
+			if (down) lastMousePosition = mousePosition;
 			held = !up;
 		}
 
