@@ -102,7 +102,7 @@ public static class Host
 	static void ShowScreen()
 	{
 		Engine.Print("screen: " + Application.loadedLevelName);
-		foreach (Camera eye in Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).Where(c => c != null && c.enabled))
+		foreach (Camera eye in Camera.allCameras)
 		{
 			Color c = eye.backgroundColor;
 			Engine.Print("  camera " + eye.name + " at " + eye.transform.position + " turned " + eye.transform.eulerAngles

@@ -38,14 +38,17 @@ namespace UnityEngine
 		public float fieldOfView = 60;
 		public Color backgroundColor;
 
-		public static Camera main
+		// Each enabled camera on an active object.
+		public static Camera[] allCameras
 		{
 			get
 			{
-				return Engine.objects.Where(o => o.tag == "MainCamera" && o.activeInHierarchy)
-					.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+				return Engine.objects.Where(o => o.activeInHierarchy)
+					.Select(o => o.GetComponent<Camera>()).Where(c => c != null && c.enabled).ToArray();
 			}
 		}
+
+		public static Camera main { get { return allCameras.FirstOrDefault(c => c.tag == "MainCamera"); } }
 
 		float tanHalf { get { return Mathf.Sin(fieldOfView * Mathf.Deg2Rad / 2) / Mathf.Cos(fieldOfView * Mathf.Deg2Rad / 2); } }
 		float aspect { get { return (float)Screen.width / Screen.height; } }
