@@ -15,6 +15,7 @@ public class BulletCamera : MonoBehaviour {
 	public float distance = 25;
 	float yVelocity = 0.0F;
 	float xVelocity = 0.0F;
+	float zVelocity = 0.0F;
 
 	public float yOffset;	
 	public float speed;
@@ -118,9 +119,9 @@ public class BulletCamera : MonoBehaviour {
 
 			// With the default smooth of 0.01 the smooth time is 0.00001 seconds, so each axis
 			// reaches the bullet almost at once.
-			var _processPos = Mathf.SmoothDamp(transform.position.x,target.position.x, ref yVelocity,smooth/1000);
+			var _processPos = Mathf.SmoothDamp(transform.position.x,target.position.x, ref xVelocity,smooth/1000);
 			var _processPosX = Mathf.SmoothDamp(transform.position.y,target.position.y, ref yVelocity,smooth/1000);
-			var _processPosZ = Mathf.SmoothDamp(transform.position.z,target.position.z, ref yVelocity,smooth/1000);
+			var _processPosZ = Mathf.SmoothDamp(transform.position.z,target.position.z, ref zVelocity,smooth/1000);
 
 			// The camera sits 2 times yOffset along -x, yOffset up and yOffset along -z from the
 			// smoothed point.

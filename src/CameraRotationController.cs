@@ -140,9 +140,9 @@ public class CameraRotationController : MonoBehaviour {
 					sensitivityX =5*_targetFieldOfView/400;
 					sensitivityY =5*_targetFieldOfView/300;
 					
-					rotationX = transform.localEulerAngles.y + Input.acceleration.x*sensitivityX  ;
+					rotationX = Mathf.Clamp(Mathf.DeltaAngle(0,transform.localEulerAngles.y) + Input.acceleration.x*sensitivityX ,_minXAngle,_maxXAngle);
 					// The 0.35 offset means a y reading of -0.35 leaves pitch unchanged.
-					rotationY += (Input.acceleration.y +.35f)*sensitivityY;
+					rotationY = Mathf.Clamp(rotationY + (Input.acceleration.y +.35f)*sensitivityY ,_minYAngle,_maxYAngle);
 				}
 				else{
 					// Drags are ignored while the zoom slider is being touched.

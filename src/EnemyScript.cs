@@ -141,6 +141,8 @@ public class EnemyScript : MonoBehaviour
 
     void AfterWalk()
     {
+		// if enemy is already dead then return
+		if(dead){return;}
         if (StaticVariables._suspectLevels > 100)
         {
             KillPlayer();

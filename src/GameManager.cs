@@ -463,7 +463,7 @@ public class GameManager : MonoBehaviour
 		
 		public void SetBulletCamera()
 		{
-			if(StaticVariables._levelNumber <= 8)
+			if((StaticVariables.ThemeName == "Theme1" ? StaticVariables._levelNumber : StaticVariables._levelNumber1) <= 8)
 			{
 				selectedCam = 0;
 			}
@@ -632,7 +632,7 @@ public class GameManager : MonoBehaviour
 	}
 	
 	public void AdLevelWin() {
-		DaldaLorAdsManager.Instance.ShowAd (GameState.LEVEL_FAIL);		
+		DaldaLorAdsManager.Instance.ShowAd (GameState.LEVEL_COMPLETE);		
 		
 		if (Application.platform == RuntimePlatform.Android) {
 			

@@ -20,7 +20,7 @@ public class LevelTextandtarget : MonoBehaviour {
 		}
 		
 		//Spliting Text
-		string[] _spletText = new string[5];
+		string[] _spletText = new string[]{_levelDescriptionText};
 		
 		if(_levelDescriptionText.Contains("-"))
 		{

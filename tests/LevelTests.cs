@@ -19,6 +19,10 @@ public class LevelTests : GameTest
 		Assert.Equal("PlayerPoint3", GameObject.FindGameObjectWithTag("Player").transform.parent.name);
 		Assert.Equal("Level 3: take out the target\nLeave the girl alone\n", Text("Description"));
 		Assert.Equal("3/15", Text("LevelNumber"));
+		GameObject level4 = Game._levelManager._levels[3];
+		level4.GetComponent<LevelTextandtarget>()._levelDescriptionText = "Take out the target";
+		Game._levelManager.SetLevel(3);
+		Assert.Equal("Take out the target\n", Text("Description"));
 		Assert.True(Printed("InGame Ad is Calling In PC"));
 		Assert.False(Shown("SHOOT"));
 		Run("click PLAYMISSION");
@@ -60,6 +64,12 @@ public class LevelTests : GameTest
 		Run("click ACCEL", "tilt 0 0.65", "wait 0.5");
 		Assert.True(Game.acclometer);
 		Assert.True(aim.rotationY > 5);
+		Run("wait 10");
+		Assert.Equal(10, aim.rotationY);
+		Run("tilt 1 -0.35", "wait 10");
+		Assert.Equal(30, aim.rotationX);
+		Run("tilt -1 -0.35", "wait 45");
+		Assert.Equal(-30, aim.rotationX);
 	}
 
 	[Fact]
@@ -122,6 +132,20 @@ public class LevelTests : GameTest
 		Run("wait 4.5");
 		Assert.Equal(true, target.parameters["Shoot"]);
 		Assert.Equal("You have been spoted", Text("FailReason"));
+	}
+
+	[Fact]
+	public void WalkerAlertedByAMissAndShotStaysDown()
+	{
+		Play(2);
+		Run("drag 921 96 921 400", "wait 1.2", "click SHOOT", "wait 0.2");
+		Transform target = GameObject.Find("Target").transform;
+		Assert.Equal(6.4f, target.position.x, 1);
+		// At the zoomed field of view of 6.3 degrees, onto the stopped walker's body.
+		Run("drag 300 400 793 295", "wait 2", "click SHOOT", "wait 0.3");
+		Assert.False(target.GetChild(0).GetComponent<Animator>().enabled);
+		Run("wait 2");
+		Assert.Equal(6.4f, target.position.x, 1);
 	}
 
 	[Fact]
@@ -190,7 +214,7 @@ public class LevelEndTests : GameTest
 		Assert.True(GameObject.Find("HOME").transform.position.x < 0);
 		Run("wait 1.5");
 		Assert.Equal(0, GameObject.Find("HOME").transform.position.x);
-		Assert.True(Printed("ads: show ad for LEVEL_FAIL") && Printed("AdLevelWin is Calling In PC"));
+		Assert.True(Printed("ads: show ad for LEVEL_COMPLETE") && Printed("AdLevelWin is Calling In PC"));
 		Assert.DoesNotContain(Engine.printed, l => l.Contains("SHOWRATING"));
 		int reward = int.Parse(Text("MissionReward"));
 		Assert.True(reward > 0 && reward < 5000);

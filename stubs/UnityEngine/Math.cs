@@ -201,12 +201,18 @@ namespace UnityEngine
 			return result;
 		}
 
-		public static float SmoothDampAngle(float current, float target, ref float velocity, float smoothTime)
+		// The shortest turn from current to target, between -180 and 180.
+		public static float DeltaAngle(float current, float target)
 		{
 			float delta = (target - current) % 360;
 			if (delta > 180) delta -= 360;
 			if (delta < -180) delta += 360;
-			return SmoothDamp(current, current + delta, ref velocity, smoothTime);
+			return delta;
+		}
+
+		public static float SmoothDampAngle(float current, float target, ref float velocity, float smoothTime)
+		{
+			return SmoothDamp(current, current + DeltaAngle(current, target), ref velocity, smoothTime);
 		}
 	}
 
