@@ -117,7 +117,7 @@ public class Bullet : MonoBehaviour {
 				// Level fail waits 3 seconds so the death animation can play.
 				Invoke("AfterLevelFail",3f);
 			}else{
-			GameObject _temp =(GameObject)Instantiate(_smokeEffect,transform.position,Quaternion.identity);
+			Instantiate(_smokeEffect,transform.position,Quaternion.identity);
 			}
 				GameManager._manager.AlertAllEnemy(transform.position,100f);
 		}

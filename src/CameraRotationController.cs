@@ -65,8 +65,7 @@ public class CameraRotationController : MonoBehaviour {
 	void Start () {
 		GameManager._manager._state = GunStateProp.idle;
 		// Pitch goes on Euler x negated, so a larger rotationY looks up; yaw goes on Euler y.
-		Vector3 temp = new Vector3(-rotationY+extraXVal,rotationX+extraYVal,0);
-		transform.localEulerAngles = temp ;	
+		transform.localEulerAngles = new Vector3(-rotationY+extraXVal,rotationX+extraYVal,0);	
 		_startPos = transform.position;
 
 		_targetFieldOfView=60;
@@ -83,7 +82,7 @@ public class CameraRotationController : MonoBehaviour {
 		
 	
 		// The scope texture covers the whole screen.
-		_pointerTexture.pixelInset = new Rect(0,0,Screen.width*1,Screen.height*1);
+		_pointerTexture.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		scopeVal = GameManager._manager._GunsPropertie[StaticVariables._selectedGunNumber]._maxScopeVal;
 
 		_currentGun=GameManager._manager._GunsPropertie[StaticVariables._selectedGunNumber];
@@ -188,8 +187,7 @@ public class CameraRotationController : MonoBehaviour {
 		FinalRotWithLerp.z = 0;
 
 		if(GameManager._manager._state!=GunStateProp.wining && GameManager._manager._state!=GunStateProp.reloading && GameManager._manager.levelWin==false && GameManager._manager.levelFail==false){
-			Vector3 _temp = new Vector3(-FinalRotWithLerp.y+extraXVal,FinalRotWithLerp.x+extraYVal,0);
-			transform.localEulerAngles = _temp ;
+			transform.localEulerAngles = new Vector3(-FinalRotWithLerp.y+extraXVal,FinalRotWithLerp.x+extraYVal,0);
 		}
 		
 		SetFieldOfView();

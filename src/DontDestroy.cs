@@ -6,7 +6,7 @@ public class DontDestroy : MonoBehaviour
     void Awake()
     {
         if (!dontDes) {
-            DontDestroyOnLoad(transform.gameObject);        
+            DontDestroyOnLoad(gameObject);        
         }
     }
     void Start()
@@ -16,7 +16,7 @@ public class DontDestroy : MonoBehaviour
 	    if (objs.Length > 1){	
 	    	for (int i = 0; i<objs.Length ; i++ ){
 	    		if (i != 0) {
-	    			Destroy(objs[i].gameObject);
+	    			Destroy(objs[i]);
 	    		}
 	    	}
 	    }

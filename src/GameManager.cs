@@ -202,7 +202,7 @@ public class GameManager : MonoBehaviour
 			_cameraController.ZoomClicked();
 		}
 		
-	    _scopeText = Math.Round((double) ((StaticVariables._sliderValue - sliderMinHeight) / (sliderMaxHeight - sliderMinHeight) * sliderMaxValue), 2) + " X";
+	    _scopeText = Math.Round((StaticVariables._sliderValue - sliderMinHeight) / (sliderMaxHeight - sliderMinHeight) * sliderMaxValue, 2) + " X";
 
 		if (Input.GetKeyDown (KeyCode.A)) {
 			Screen.lockCursor = true;
@@ -238,7 +238,6 @@ public class GameManager : MonoBehaviour
 				{
 						_scopeValText.text = _scopeText;
 						
-						Vector2 mousePos = Camera.main.ScreenToViewportPoint(Input.mousePosition);	
 						Rect _pixelRect = _sliderBar.pixelInset;
 						
 						StaticVariables._sliderValue = Mathf.Clamp(Input.mousePosition.y, sliderMinHeight, sliderMaxHeight);
@@ -279,7 +278,6 @@ public class GameManager : MonoBehaviour
 					{
 							_scopeValText.text = _scopeText;
 						
-							Vector2 _touchPos = Camera.main.ScreenToViewportPoint(_touch.position);	
 							Rect _pixelRect = _sliderBar.pixelInset;
 							StaticVariables._sliderValue = Mathf.Clamp(_touch.position.y, sliderMinHeight, sliderMaxHeight);
 							_pixelRect.y = StaticVariables._sliderValue - (sliderMinHeight - Screen.height/10 ) * (StaticVariables._sliderValue / sliderMinHeight);
@@ -316,7 +314,7 @@ public class GameManager : MonoBehaviour
 		
 
 			  		  
-			  if(Physics.Raycast(_cameraController._targetCamera.transform.position,_cameraController._targetCamera.transform.transform.forward,out hit, 10000))
+			  if(Physics.Raycast(_cameraController._targetCamera.transform.position,_cameraController._targetCamera.transform.forward,out hit, 10000))
 			  {
 				  bool headHit = false;
 

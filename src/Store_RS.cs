@@ -27,8 +27,6 @@ public class Store_RS : MonoBehaviour {
 
 	void Start(){
 		checkLocks();
-		  string[] skus = new string[0];
-
 		checkLocks();
 		
 	}

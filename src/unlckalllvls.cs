@@ -10,7 +10,7 @@ public class unlckalllvls : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(unlockalllevels.guiTexture.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
+		if(unlockalllevels.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
 			
 			print ("unlckalllevels");
 
