@@ -18,7 +18,7 @@ public class Bullet : MonoBehaviour {
 	public GameObject _smokeEffect;
 	public Vector3 target;
 
-	private float tempStartTime;
+	private float startTime;
 	// Use this for initialization
 	void Start () {
 		_startPoint = transform.localPosition;
@@ -28,7 +28,7 @@ public class Bullet : MonoBehaviour {
 			Invoke("After",.12f);
 		}
 		// Reference time for the 8 second lifetime checked in Update.
-		tempStartTime=Time.time;
+		startTime=Time.time;
 	}
 	
 	void After(){
@@ -80,7 +80,7 @@ public class Bullet : MonoBehaviour {
 			
 		}
 
-		if(tempStartTime+8<Time.time){
+		if(startTime+8<Time.time){
 			Destroy(this.gameObject);
 		}
 	}

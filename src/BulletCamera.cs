@@ -47,7 +47,7 @@ public class BulletCamera : MonoBehaviour {
 	void SetTheValues(){
 		target=GameManager._manager._currentBullet.transform;
 		if(setFirstFrame==true){
-			SetForFirstTIme();
+			SetForFirstTime();
 		}
 		if(_slowAtEnd){
 			target.gameObject.GetComponent<Bullet>().slowAtend=_slowAtEnd;
@@ -60,7 +60,7 @@ public class BulletCamera : MonoBehaviour {
 			Invoke("After",2.5f);
 		}
 	}
-	void SetForFirstTIme(){
+	void SetForFirstTime(){
 		float yAngle = Mathf.SmoothDampAngle(transform.eulerAngles.y, target.eulerAngles.y, ref yVelocity, smooth);
 
 		Vector3 position = target.position;
@@ -119,13 +119,13 @@ public class BulletCamera : MonoBehaviour {
 
 			// With the default smooth of 0.01 the smooth time is 0.00001 seconds, so each axis
 			// reaches the bullet almost at once.
-			var _processPos = Mathf.SmoothDamp(transform.position.x,target.position.x, ref xVelocity,smooth/1000);
-			var _processPosX = Mathf.SmoothDamp(transform.position.y,target.position.y, ref yVelocity,smooth/1000);
-			var _processPosZ = Mathf.SmoothDamp(transform.position.z,target.position.z, ref zVelocity,smooth/1000);
+			var smoothX = Mathf.SmoothDamp(transform.position.x,target.position.x, ref xVelocity,smooth/1000);
+			var smoothY = Mathf.SmoothDamp(transform.position.y,target.position.y, ref yVelocity,smooth/1000);
+			var smoothZ = Mathf.SmoothDamp(transform.position.z,target.position.z, ref zVelocity,smooth/1000);
 
 			// The camera sits 2 times yOffset along -x, yOffset up and yOffset along -z from the
 			// smoothed point.
-			transform.position = new Vector3(_processPos-yOffset*2,_processPosX+yOffset,_processPosZ-yOffset);
+			transform.position = new Vector3(smoothX-yOffset*2,smoothY+yOffset,smoothZ-yOffset);
 			transform.LookAt(target);
 		}
 

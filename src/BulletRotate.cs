@@ -7,7 +7,7 @@ using UnityEngine;
 public class BulletRotate : MonoBehaviour {
 	public float speed;
 	public bool stopAfterSomeTIme;
-	bool dontStop;
+	bool stopped;
 	void Start () {
 		if(speed==0){
 			speed=2000;
@@ -17,12 +17,12 @@ public class BulletRotate : MonoBehaviour {
 		}
 	}
 	void After(){ 
-		dontStop=true;
+		stopped=true;
 		}
 	
 	// Update is called once per frame
 	void Update () {
-		if(dontStop==false){
+		if(stopped==false){
 			transform.Rotate(Vector3.up, Time.deltaTime*speed);
 		}
 	}

@@ -227,8 +227,8 @@ public class ClickEventManager : MonoBehaviour
             // Calls a static Java method with a prompt string and a code string. AndroidJavaClass
             // works only in an Android player.
             case "P CODE":
-                AndroidJavaClass jc_p = new AndroidJavaClass("com.example.passmsg.MainActivity");
-                jc_p.CallStatic("showPromoCode", new object[] { "Enter Promo Code to Unlock All Levels and Guns", "PROMO2015" });
+                AndroidJavaClass activityClass = new AndroidJavaClass("com.example.passmsg.MainActivity");
+                activityClass.CallStatic("showPromoCode", new object[] { "Enter Promo Code to Unlock All Levels and Guns", "PROMO2015" });
                 break;
 
         }

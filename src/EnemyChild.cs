@@ -22,13 +22,13 @@ public class EnemyChild : MonoBehaviour
  	   		transform.GetComponentInParent<EnemyScript>().OnBulletHit(_obj.transform , rigidbody);
         }
     }
-    public void BulletHit( bool HeadShot)
+    public void BulletHit( bool headShot)
 	{
 			_enemy = transform.GetComponentInParent<EnemyScript>();
 			_enemy.walk = false;
 		// stop animation if headShot
 		if(_enemy._parentAnimator != null) {
-				if(HeadShot){
+				if(headShot){
 					_enemy._parentAnimator.speed = 0;
 				}
 			}

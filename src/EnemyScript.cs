@@ -13,12 +13,12 @@ public class EnemyScript : MonoBehaviour
 	public GameObject _characterPrefab;
 	public int walkspeed;
 	public Animator _parentAnimator;
-	private bool moveBak;
+	private bool moveBack;
 	bool destroyed;
 	float startDis;
-	Animator _Self;
+	Animator _animator;
 	bool dead;
-	GameObject _obj;
+	GameObject _character;
 	void OnEnable() {
 		RaycastHit _hit;
 		if (Physics.Raycast (transform.position , -Vector3.up, out _hit)) {
@@ -44,56 +44,56 @@ public class EnemyScript : MonoBehaviour
 	  		}
         if(transform.childCount == 0){
 			
-			_obj = Instantiate(_characterPrefab , transform.position , Quaternion.identity) as GameObject;
+			_character = Instantiate(_characterPrefab , transform.position , Quaternion.identity) as GameObject;
 		}else{
-			_obj = transform.GetChild(0).gameObject;
+			_character = transform.GetChild(0).gameObject;
 		}
 		if (walk) {
-			_obj.transform.rotation = Quaternion.Euler(0,180,0);
+			_character.transform.rotation = Quaternion.Euler(0,180,0);
 		}
 
-	  	_obj.transform.parent = transform;
+	  	_character.transform.parent = transform;
 	  	transform.rotation = Quaternion.Euler(new Vector3(0,0,0));
-		Rigidbody[] obj	= gameObject.GetComponentsInChildren<Rigidbody>();
-		foreach(Rigidbody rig in obj) rig.isKinematic  = true;
+		Rigidbody[] rigidbodies	= gameObject.GetComponentsInChildren<Rigidbody>();
+		foreach(Rigidbody rig in rigidbodies) rig.isKinematic  = true;
         _startPoint = transform.position;
-		_Self  = transform.GetChild(0).GetComponent<Animator>();
+		_animator  = transform.GetChild(0).GetComponent<Animator>();
 		if (walk) {	
 			startDis = Vector3.Distance (transform.position  , _endPoint.position);
-			_Self.SetBool ("Walk" , true);
+			_animator.SetBool ("Walk" , true);
 		}
 		if (run) {
-			_Self.SetBool ("Run" , true);
+			_animator.SetBool ("Run" , true);
 		}
 		if (kickDoor) {
-			_Self.SetTrigger("KickDoor");		
+			_animator.SetTrigger("KickDoor");		
 		}
 		if (sit) {
-			_Self.SetBool ("Sit" , true);
+			_animator.SetBool ("Sit" , true);
 		}
     
     }
 	void Update () {
 	// test Puppet slowly
 		if (Input.GetKeyDown (KeyCode.D)) {
-			Rigidbody[] obj	= gameObject.GetComponentsInChildren<Rigidbody>();
-			foreach(Rigidbody rig in obj) rig.isKinematic  = false;
-			_Self.enabled = false;
+			Rigidbody[] rigidbodies	= gameObject.GetComponentsInChildren<Rigidbody>();
+			foreach(Rigidbody rig in rigidbodies) rig.isKinematic  = false;
+			_animator.enabled = false;
 		}
 	// is enemy is walking
 		if (walk) {
-			if(Vector3.Distance (transform.position , _endPoint.position)> 5  && 	!moveBak){
+			if(Vector3.Distance (transform.position , _endPoint.position)> 5  && 	!moveBack){
 				transform.LookAt(new Vector3(_endPoint.position.x,transform.position.y,_endPoint.position.z));
 				transform.Translate(Vector3.forward* Time.deltaTime * walkspeed);
 		}
 			else
 			{
-				moveBak = true ;
+				moveBack = true ;
 				if(Vector3.Distance (transform.position , _endPoint.position) < startDis ){
 				transform.LookAt(new Vector3(_startPoint.x,transform.position.y, _startPoint.z));
 				transform.Translate(Vector3.forward* Time.deltaTime * walkspeed);
 				}else{
-					moveBak = false;
+					moveBack = false;
 				}
 			}
 		}
@@ -114,7 +114,7 @@ public class EnemyScript : MonoBehaviour
     {
 		Debug.Log("Called Idlenumber");
 		int rand = Random.Range ( 0,10);
-        _Self.SetInteger("IdleNumber", rand);
+        _animator.SetInteger("IdleNumber", rand);
     }
     
     public void StopWalk()
@@ -127,7 +127,7 @@ public class EnemyScript : MonoBehaviour
 	if (run  || sit) {
 		return;
 	}
-		_Self.SetTrigger ("Alert");
+		_animator.SetTrigger ("Alert");
         if (walk)
         {
             walk = false;
@@ -163,9 +163,9 @@ public class EnemyScript : MonoBehaviour
 		Vector3 _player = GameManager._manager._cameraController.transform.position;
 		_player.y = transform.position.y;
 		transform.GetChild(0).LookAt(_player);
-        _Self.SetBool("Walk", false);
-        _Self.SetBool("Idle", false);
-        _Self.SetBool("Shoot", true);
+        _animator.SetBool("Walk", false);
+        _animator.SetBool("Idle", false);
+        _animator.SetBool("Shoot", true);
         walk = false;
         Invoke("After", 1f);
     }
@@ -186,9 +186,9 @@ public class EnemyScript : MonoBehaviour
 			AudioSource.PlayClipAtPoint(SoundManager._soundManager._characterFall , Vector3.zero);
 			GameObject blood = Instantiate(BloodEffect , _pos.position, Quaternion.identity) as GameObject;
 			blood.transform.parent = _hitRigidBody.gameObject.transform;
-			Rigidbody[] obj	= gameObject.GetComponentsInChildren<Rigidbody>();
-			foreach(Rigidbody rig in obj) rig.isKinematic  = false;
-			_Self.enabled  = false;
+			Rigidbody[] rigidbodies	= gameObject.GetComponentsInChildren<Rigidbody>();
+			foreach(Rigidbody rig in rigidbodies) rig.isKinematic  = false;
+			_animator.enabled  = false;
 			_hitRigidBody.velocity  = _pos.forward  *-50;
 			Invoke("CallDestroyed" , 4);
 			Dead ();

@@ -26,7 +26,7 @@ public class GameManager : MonoBehaviour
 	public bool acclometer;
 	public bool zoomMode;
 	private float _downTime;
-	private float tempScoreVAl;
+	private float shownScore;
 	
 	public bool slideBarTouch;
 	public bool levelWin;
@@ -767,15 +767,15 @@ public class GameManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1);
 		
-		while(val > tempScoreVAl)
+		while(val > shownScore)
 		{
-			tempScoreVAl+=Time.deltaTime * val;
+			shownScore+=Time.deltaTime * val;
 			
-			_missionReward.text = ((int)tempScoreVAl).ToString();
+			_missionReward.text = ((int)shownScore).ToString();
 			yield return new WaitForSeconds(0.01f);
 		}
 		
-		tempScoreVAl = 0;
+		shownScore = 0;
 
 		_missionReward.text = val.ToString();
 		
@@ -786,15 +786,15 @@ public class GameManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(.5f);
 		
-		while(val > tempScoreVAl)
+		while(val > shownScore)
 		{
-			tempScoreVAl+=Time.deltaTime * val;
+			shownScore+=Time.deltaTime * val;
 			
-			_headShots.text = ((int)tempScoreVAl).ToString();
+			_headShots.text = ((int)shownScore).ToString();
 			yield return new WaitForSeconds(0.01f);
 		}
 		
-		tempScoreVAl = 0;
+		shownScore = 0;
 
 		_headShots.text = val.ToString();
 		
@@ -805,15 +805,15 @@ public class GameManager : MonoBehaviour
 	{
 			yield return new WaitForSeconds(.5f);
 		
-		while(val > tempScoreVAl)
+		while(val > shownScore)
 		{
-			tempScoreVAl+=Time.deltaTime * val;
+			shownScore+=Time.deltaTime * val;
 			
-			_totalScore.text = ((int)tempScoreVAl).ToString();
+			_totalScore.text = ((int)shownScore).ToString();
             yield return new WaitForSeconds(0.01f);
 		}
 		
-		tempScoreVAl = 0;
+		shownScore = 0;
 
 		_totalScore.text = val.ToString();
 	}

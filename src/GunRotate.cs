@@ -3,17 +3,17 @@ using UnityEngine;
 public class GunRotate : MonoBehaviour {
 
 	public float speed;
-	GameObject _obj;
+	GameObject _rotationTarget;
 	
 	// Use this for initialization
 	void Start () 
 	{
-		_obj = new GameObject();
+		_rotationTarget = new GameObject();
 		
 		if(speed == 0)
 			speed = 2000;
 		
-		_obj.transform.rotation = this.transform.rotation;	
+		_rotationTarget.transform.rotation = this.transform.rotation;	
 	}
 	
 	// Update is called once per frame
@@ -26,11 +26,11 @@ public class GunRotate : MonoBehaviour {
 			
 			if(touches.Length > 0 && touches[0].phase == TouchPhase.Moved)
 			{
-				_obj.transform.RotateAround(_obj.transform.position, -Vector3.up, touches[0].deltaPosition.x);
+				_rotationTarget.transform.RotateAround(_rotationTarget.transform.position, -Vector3.up, touches[0].deltaPosition.x);
 			}
 			else
 			{
-				_obj.transform.Rotate(Vector3.up, Time.deltaTime * speed);
+				_rotationTarget.transform.Rotate(Vector3.up, Time.deltaTime * speed);
 			}
 		}
 		else
@@ -38,16 +38,16 @@ public class GunRotate : MonoBehaviour {
 		 
 			if (Input.GetMouseButton(0))
 			{
-	      		_obj.transform.RotateAround(_obj.transform.position, -Vector3.up, Input.GetAxis("Mouse X") * 2);
+	      		_rotationTarget.transform.RotateAround(_rotationTarget.transform.position, -Vector3.up, Input.GetAxis("Mouse X") * 2);
 			}	
 			else
 			{
-				 _obj.transform.RotateAround(_obj.transform.position, -Vector3.up, Time.deltaTime * -5);
+				 _rotationTarget.transform.RotateAround(_rotationTarget.transform.position, -Vector3.up, Time.deltaTime * -5);
 			}
 			
 		}
 		
-		this.transform.rotation = Quaternion.Slerp (this.transform.rotation, _obj.transform.rotation, Time.deltaTime * 4);
+		this.transform.rotation = Quaternion.Slerp (this.transform.rotation, _rotationTarget.transform.rotation, Time.deltaTime * 4);
 		
 	}
 }

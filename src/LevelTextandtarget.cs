@@ -20,11 +20,11 @@ public class LevelTextandtarget : MonoBehaviour {
 		}
 		
 		//Spliting Text
-		string[] _spletText = new string[]{_levelDescriptionText};
+		string[] _splitText = new string[]{_levelDescriptionText};
 		
 		if(_levelDescriptionText.Contains("-"))
 		{
-			 _spletText = _levelDescriptionText.Split('-');
+			 _splitText = _levelDescriptionText.Split('-');
 		}
 		
 		GameManager._manager._levelManager.targetedCount = _levelTargetCount;
@@ -32,9 +32,9 @@ public class LevelTextandtarget : MonoBehaviour {
 		
 		string _text = string.Empty;
 		
-			for(int i = 0; i < _spletText.Length; i++)
+			for(int i = 0; i < _splitText.Length; i++)
 			{
-				_text += _spletText[i] + "\n";
+				_text += _splitText[i] + "\n";
 			}
 	
 			GameManager._manager._levelManager._text = _text;

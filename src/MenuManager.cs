@@ -68,7 +68,7 @@ public class MenuManager : MonoBehaviour {
 			return _level + 1;
 
 		if(_level < 15)
-			NativeAlertExample.ShowAlert1();
+			NativeAlertExample.ShowLevelsAlert();
 		return _level;
 	}
 
@@ -167,6 +167,6 @@ public class MenuManager : MonoBehaviour {
 
 	void BUYGUN()
 	{
-		NativeAlertExample.ShowAlert();
+		NativeAlertExample.ShowGunsAlert();
 	}
 }

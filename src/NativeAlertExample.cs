@@ -1,8 +1,8 @@
 /*
  * Shows native Android yes/no dialogs offering to remove ads, unlock all guns or unlock all
  * levels, and starts the matching purchase when the player taps Yes. A static show method records
- * the offer in test before opening the dialog. The listener callback, hooked only while the
- * component is enabled, reads test back to choose SKU 0, 8 or 9.
+ * the offer before opening the dialog. The listener callback, hooked only while the component is
+ * enabled, reads it back to choose SKU 0, 8 or 9.
  */
 using UnityEngine;
 
@@ -12,7 +12,7 @@ public class NativeAlertExample : MonoBehaviour
 	/// Only the latest offer is kept, so if a second dialog opens before the first is answered,
 	/// either Yes buys the second offer.
 	/// </summary>
-	public static string test =string.Empty;
+	public static string offer =string.Empty;
 	string log = string.Empty;
 	public static int gunsshowtimes;
 	public static int levelshowtimes;
@@ -35,13 +35,13 @@ public class NativeAlertExample : MonoBehaviour
 	#region Action hadlers
 	private void OnAlertFinish(string clickedBtn)
 	{
-		if(clickedBtn == "Yes" && test == "noads"){
+		if(clickedBtn == "Yes" && offer == "noads"){
 			GoogleIAB.purchaseProduct(DaldaLorInApps.Instance.allSkus[0]);
 		}
-		if(clickedBtn == "Yes" && test == "guns"){
+		if(clickedBtn == "Yes" && offer == "guns"){
 			GoogleIAB.purchaseProduct(DaldaLorInApps.Instance.allSkus[8]);
 		}
-		if(clickedBtn == "Yes" && test == "level"){
+		if(clickedBtn == "Yes" && offer == "level"){
 			GoogleIAB.purchaseProduct(DaldaLorInApps.Instance.allSkus[9]);
 		}
 		if(clickedBtn == "No"){
@@ -54,23 +54,23 @@ public class NativeAlertExample : MonoBehaviour
 	}
 	#endregion
 	
-	public static void noadsShowAlert(){
+	public static void ShowNoAdsAlert(){
 		
-		test = "noads";
+		offer = "noads";
 		NativeAlert.AndroidNativeAlert.ShowAlert(string.Empty, "Do you want to remove ads?", "Yes", "No");
 		
 	}
 	
-	public static void ShowAlert()
+	public static void ShowGunsAlert()
 	{
-		test = "guns";
+		offer = "guns";
 		NativeAlert.AndroidNativeAlert.ShowAlert(string.Empty, "Do you want to unlock all Guns?", "Yes", "No");
 		
 	}
 	
-	public static void ShowAlert1()
+	public static void ShowLevelsAlert()
 	{
-		test = "level";
+		offer = "level";
 		NativeAlert.AndroidNativeAlert.ShowAlert(string.Empty, "Do you want to unlock all levels?", "Yes", "No");
 		
 	}
